@@ -1,0 +1,65 @@
+namespace ConcreateGenerator
+{
+    using System;
+    using System.Diagnostics;
+    using IGeneratorStrategy;
+
+    public class ClientWsdlCodeGenerator : ICodeGenStrategy
+    {
+        private string wsdlPath;
+
+        public ClientWsdlCodeGenerator()
+        {
+        }
+
+        public ClientWsdlCodeGenerator(string path)
+        {
+            this.wsdlPath = path;
+        }
+
+        public void GenerateCode(string outPath, out string fullPath)
+        {
+            try
+            {
+                string quotedWsdlPath = "\"" + (this.wsdlPath ?? string.Empty).Replace("\"", string.Empty) + "\"";
+
+                if (this.Run(outPath + "WSDL.exe", "/language:cs /out:" + outPath + " " + quotedWsdlPath, 10))
+                {
+                    fullPath = outPath + this.wsdlPath.Substring(this.wsdlPath.LastIndexOf("\\")).Replace(".wsdl", ".cs");
+                }
+                else
+                {
+                    fullPath = string.Empty;
+                }
+            }
+            catch (Exception ex)
+            {
+                throw new Exception(ex.Message);
+            }
+        }
+
+        private bool Run(string exeName, string argsLine, int timeoutScends)
+        {
+            bool isSuccessful = false;
+
+            try
+            {
+                Process myProcess = new Process();
+                myProcess.StartInfo.FileName = exeName;
+                myProcess.StartInfo.Arguments = argsLine;
+                myProcess.StartInfo.UseShellExecute = false;
+                myProcess.StartInfo.CreateNoWindow = true;
+                myProcess.StartInfo.RedirectStandardOutput = true;
+                myProcess.Start();
+
+                isSuccessful = myProcess.WaitForExit(timeoutScends * 1000);// milliseconds
+
+                return isSuccessful;
+            }
+            catch (Exception ex)
+            {
+                throw new Exception("An error occurred running " + exeName + ".", ex);
+            }
+        }
+    }
+}
