@@ -41,7 +41,7 @@ namespace ConcreateGenerator
                 StringBuilder sb = new StringBuilder();
                 sb.Append("/language:cs /out:");
                 sb.Append(outPath);
-                sb.Append(fullPath.Substring(fullPath.LastIndexOf("\\") + 1).Replace("asmx.cs", "cs"));
+                sb.Append(fullPath.Substring(fullPath.LastIndexOf(Path.DirectorySeparatorChar) + 1).Replace("asmx.cs", "cs"));
                 sb.Append(" http://");
                 sb.Append(HttpContext.Current.Request.Url.Host);
                 sb.Append(":");
@@ -50,12 +50,12 @@ namespace ConcreateGenerator
                 sb.Append("/");
                 sb.Append("ClientCodeOutput/");
 
-                sb.Append(fullPath.Substring(fullPath.LastIndexOf("\\") + 1).TrimEnd('.', 'c', 's'));
+                sb.Append(fullPath.Substring(fullPath.LastIndexOf(Path.DirectorySeparatorChar) + 1).TrimEnd('.', 'c', 's'));
                 sb.Append("?wsdl");
 
                 if (this.Run(outPath + "WSDL.exe", sb.ToString(), 20))
                 {
-                    fullPath = outPath + fullPath.Substring(fullPath.LastIndexOf("\\") + 1).Replace("asmx.cs", "cs");
+                    fullPath = outPath + fullPath.Substring(fullPath.LastIndexOf(Path.DirectorySeparatorChar) + 1).Replace("asmx.cs", "cs");
                 }
                 else
                 {
@@ -82,9 +82,9 @@ namespace ConcreateGenerator
         private void CompileAsmxToDll(string fullPath)
         {
             StringBuilder sb = new StringBuilder();
-            sb.Append(fullPath.Substring(0, fullPath.LastIndexOf("\\") - 16));
-            sb.Append("bin\\");
-            sb.Append(fullPath.Substring(fullPath.LastIndexOf("\\") + 1));
+            sb.Append(fullPath.Substring(0, fullPath.LastIndexOf(Path.DirectorySeparatorChar) - 16));
+            sb.Append("bin" + Path.DirectorySeparatorChar);
+            sb.Append(fullPath.Substring(fullPath.LastIndexOf(Path.DirectorySeparatorChar) + 1));
             sb.Append(".dll");
 
             string outputDllName = sb.ToString();
@@ -122,7 +122,7 @@ namespace ConcreateGenerator
                 {
                     StringBuilder sb = new StringBuilder();
                     sb.Append("<%@ WebService Language=\"C#\" Codebehind=\"");
-                    sb.Append(fullPath.Substring(fullPath.LastIndexOf("\\") + 1));
+                    sb.Append(fullPath.Substring(fullPath.LastIndexOf(Path.DirectorySeparatorChar) + 1));
                     sb.Append("\" Class=\"GeneratedServerSideCode.");
                     sb.Append(className);
                     sb.Append("\" %>");

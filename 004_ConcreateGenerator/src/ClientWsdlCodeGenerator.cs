@@ -25,7 +25,7 @@ namespace ConcreateGenerator
 
                 if (this.Run(outPath + "WSDL.exe", "/language:cs /out:" + outPath + " " + quotedWsdlPath, 10))
                 {
-                    fullPath = outPath + this.wsdlPath.Substring(this.wsdlPath.LastIndexOf("\\")).Replace(".wsdl", ".cs");
+                    fullPath = outPath + this.wsdlPath.Substring(this.wsdlPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar)).Replace(".wsdl", ".cs");
                 }
                 else
                 {
