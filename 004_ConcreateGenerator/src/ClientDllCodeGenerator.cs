@@ -39,10 +39,10 @@ namespace ConcreateGenerator
 
                 // Fetch the WSDL
                 StringBuilder sb = new StringBuilder();
-                sb.Append("/language:cs /out:");
+                sb.Append("/language:cs /out:\"");
                 sb.Append(outPath);
                 sb.Append(fullPath.Substring(fullPath.LastIndexOf(Path.DirectorySeparatorChar) + 1).Replace("asmx.cs", "cs"));
-                sb.Append(" http://");
+                sb.Append("\" http://");
                 sb.Append(HttpContext.Current.Request.Url.Host);
                 sb.Append(":");
                 sb.Append(HttpContext.Current.Request.Url.Port);
@@ -146,17 +146,22 @@ namespace ConcreateGenerator
 
             try
             {
-                Process myProcess = new Process();
-                myProcess.StartInfo.FileName = exeName;
-                myProcess.StartInfo.Arguments = argsLine;
-                myProcess.StartInfo.UseShellExecute = false;
-                myProcess.StartInfo.CreateNoWindow = true;
-                myProcess.StartInfo.RedirectStandardOutput = true;
-                myProcess.Start();
+                using (Process myProcess = new Process())
+                {
+                    myProcess.StartInfo.FileName = exeName;
+                    myProcess.StartInfo.Arguments = argsLine;
+                    myProcess.StartInfo.UseShellExecute = false;
+                    myProcess.StartInfo.CreateNoWindow = true;
+                    myProcess.StartInfo.RedirectStandardOutput = true;
+                    myProcess.Start();
 
-                isSuccessful = myProcess.WaitForExit(timeoutScends * 1000);// milliseconds
+                    // Succeeds only when it exits in time with exit code 0; one still running is stopped
+                    isSuccessful = myProcess.WaitForExit(timeoutScends * 1000) && myProcess.ExitCode == 0;// milliseconds
+                    if (!myProcess.HasExited)
+                        myProcess.Kill();
 
-                return isSuccessful;
+                    return isSuccessful;
+                }
             }
             catch (Exception ex)
             {

@@ -23,7 +23,7 @@ namespace ConcreateGenerator
             {
                 string quotedWsdlPath = "\"" + (this.wsdlPath ?? string.Empty).Replace("\"", string.Empty) + "\"";
 
-                if (this.Run(outPath + "WSDL.exe", "/language:cs /out:" + outPath + " " + quotedWsdlPath, 10))
+                if (this.Run(outPath + "WSDL.exe", "/language:cs /out:\"" + outPath.TrimEnd(System.IO.Path.DirectorySeparatorChar) + "\" " + quotedWsdlPath, 10))
                 {
                     fullPath = outPath + this.wsdlPath.Substring(this.wsdlPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar)).Replace(".wsdl", ".cs");
                 }
@@ -44,17 +44,22 @@ namespace ConcreateGenerator
 
             try
             {
-                Process myProcess = new Process();
-                myProcess.StartInfo.FileName = exeName;
-                myProcess.StartInfo.Arguments = argsLine;
-                myProcess.StartInfo.UseShellExecute = false;
-                myProcess.StartInfo.CreateNoWindow = true;
-                myProcess.StartInfo.RedirectStandardOutput = true;
-                myProcess.Start();
+                using (Process myProcess = new Process())
+                {
+                    myProcess.StartInfo.FileName = exeName;
+                    myProcess.StartInfo.Arguments = argsLine;
+                    myProcess.StartInfo.UseShellExecute = false;
+                    myProcess.StartInfo.CreateNoWindow = true;
+                    myProcess.StartInfo.RedirectStandardOutput = true;
+                    myProcess.Start();
 
-                isSuccessful = myProcess.WaitForExit(timeoutScends * 1000);// milliseconds
+                    // Succeeds only when it exits in time with exit code 0; one still running is stopped
+                    isSuccessful = myProcess.WaitForExit(timeoutScends * 1000) && myProcess.ExitCode == 0;// milliseconds
+                    if (!myProcess.HasExited)
+                        myProcess.Kill();
 
-                return isSuccessful;
+                    return isSuccessful;
+                }
             }
             catch (Exception ex)
             {

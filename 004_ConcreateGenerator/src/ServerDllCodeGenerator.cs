@@ -61,9 +61,11 @@ namespace ConcreateGenerator
 
                 // Generate the code
                 CodeCompileUnit ccUnit = this.genCCUnit(wrapedClasses);
-                StreamWriter outFile = new StreamWriter(fullPath, false);
-                generator.GenerateCodeFromCompileUnit(ccUnit, outFile, new CodeGeneratorOptions());
-                outFile.Close();
+                using (StreamWriter outFile = new StreamWriter(fullPath, false))
+                {
+                    generator.GenerateCodeFromCompileUnit(ccUnit, outFile, new CodeGeneratorOptions());
+                    outFile.Close();
+                }
             }
             catch (Exception ex)
             {
@@ -137,9 +139,8 @@ namespace ConcreateGenerator
             {
                 if (c.GetParameters().Length == 0)
                 {
-                    ctType.Statements.Add(new CodeAssignStatement(
-                                                     new CodeVariableReferenceExpression("_" + type.Name),
-                                                     new CodeObjectCreateExpression(type)));
+                    // Made once, so a request's constructor keeps what CreateServiceWrapper made
+                    mf.InitExpression = new CodeObjectCreateExpression(type);
                 }
                 else
                 {
@@ -180,13 +181,21 @@ namespace ConcreateGenerator
 
             foreach (MethodInfo m in methods)
             {
+                // Property and event accessors can't be called by name
+                if (m.IsSpecialName)
+                    continue;
+
                 CodeMemberMethod cmm = new CodeMemberMethod();
 
                 cmm.Name = "Wrapped" + m.Name;
 
                 cmm.Attributes = MemberAttributes.Public;
 
-                cmm.CustomAttributes.Add(new CodeAttributeDeclaration("WebMethod"));
+                // An overload after the first gets a MessageName of its own
+                CodeAttributeDeclaration webMethod = new CodeAttributeDeclaration("WebMethod");
+                if (Array.FindIndex(methods, other => other.Name == m.Name) != Array.IndexOf(methods, m))
+                    webMethod.Arguments.Add(new CodeAttributeArgument("MessageName", new CodePrimitiveExpression(cmm.Name + Array.IndexOf(methods, m))));
+                cmm.CustomAttributes.Add(webMethod);
 
                 CodeExpressionCollection paraNames = new CodeExpressionCollection();
 

@@ -26,6 +26,7 @@ namespace ConcreateGenerator
             // Read the WSDL File
             this.reader = new XmlTextReader(path);
             this.wsdl = ServiceDescription.Read(this.reader);
+            this.reader.Close();
         }
 
         public void GenerateCode(string outPath, out string fullPath)
@@ -45,11 +46,13 @@ namespace ConcreateGenerator
                 fullPath = outPath + fileName + ".asmx.cs";
 
                 // Generate the code
-                StreamWriter outFile = new StreamWriter(fullPath, false);
-                CodeCompileUnit ccUnit = this.genCCUnit();
-                generator.GenerateCodeFromCompileUnit(ccUnit, outFile, new CodeGeneratorOptions());
+                using (StreamWriter outFile = new StreamWriter(fullPath, false))
+                {
+                    CodeCompileUnit ccUnit = this.genCCUnit();
+                    generator.GenerateCodeFromCompileUnit(ccUnit, outFile, new CodeGeneratorOptions());
 
-                outFile.Close();
+                    outFile.Close();
+                }
             }
             catch (Exception ex)
             {
@@ -144,13 +147,13 @@ namespace ConcreateGenerator
 
                     foreach (XmlSchemaObject obj in schema.Items)
                     {
-                        XmlSchemaElement element = (XmlSchemaElement)obj;
+                        XmlSchemaElement element = obj as XmlSchemaElement;
 
-                        if (element.Name == inputTypeName)
+                        if (element != null && element.Name == inputTypeName)
                         {
-                            if (element.SchemaType is XmlSchemaComplexType)
+                            if (element.ElementSchemaType is XmlSchemaComplexType)
                             {
-                                XmlSchemaComplexType type = (XmlSchemaComplexType)element.SchemaType;
+                                XmlSchemaComplexType type = (XmlSchemaComplexType)element.ElementSchemaType;
                                 if (type.Particle is XmlSchemaSequence)
                                 {
                                     XmlSchemaSequence sequence = (XmlSchemaSequence)type.Particle;
@@ -187,13 +190,13 @@ namespace ConcreateGenerator
                     // Traverse WSDL schema to get the return type
                     foreach (XmlSchemaObject obj in schema.Items)
                     {
-                        XmlSchemaElement element = (XmlSchemaElement)obj;
+                        XmlSchemaElement element = obj as XmlSchemaElement;
 
-                        if (element.Name == outputTypeName)
+                        if (element != null && element.Name == outputTypeName)
                         {
-                            if (element.SchemaType is XmlSchemaComplexType)
+                            if (element.ElementSchemaType is XmlSchemaComplexType)
                             {
-                                XmlSchemaComplexType type = (XmlSchemaComplexType)element.SchemaType;
+                                XmlSchemaComplexType type = (XmlSchemaComplexType)element.ElementSchemaType;
                                 if (type.Particle is XmlSchemaSequence)
                                 {
                                     XmlSchemaSequence sequence = (XmlSchemaSequence)type.Particle;

@@ -190,8 +190,11 @@ namespace ConcreateUC
                         ModelData.BindingOperation.BindingOperationInstance.Input = bindingOp.Input.Extensions[0].ToString();
 
                     // Output handles only SOAP body and MIME XML specially. Other kinds, including
-                    // URL-encoded and MIME content, show just their type name.
-                    if (bindingOp.Output.Extensions[0] is SoapBodyBinding)
+                    // URL-encoded and MIME content, show just their type name. A one-way operation
+                    // has no output and shows an empty Output.
+                    if (bindingOp.Output == null)
+                        ModelData.BindingOperation.BindingOperationInstance.Output = "";
+                    else if (bindingOp.Output.Extensions[0] is SoapBodyBinding)
                     {
                         SoapBodyBinding soapBodyBinding = (SoapBodyBinding)bindingOp.Output.Extensions[0];
                         ModelData.BindingOperation.BindingOperationInstance.Output = soapBodyBinding.ToString() + "    Use:"
@@ -425,10 +428,10 @@ namespace ConcreateUC
                 if (ptOp.Name == controlName)
                 {
                     ModelData.PortTypeOperation.PortTypeOperationInstance.Documentation = ptOp.Documentation;
-                    // This expects the operation to have both an input and an output message, as
-                    // in request-response operations.
+                    // This expects the operation to have an input message. A one-way operation has
+                    // no output message and shows an empty OutputMessage.
                     ModelData.PortTypeOperation.PortTypeOperationInstance.InputMessage = ptOp.Messages.Input.Message.Name;
-                    ModelData.PortTypeOperation.PortTypeOperationInstance.OutputMessage = ptOp.Messages.Output.Message.Name;
+                    ModelData.PortTypeOperation.PortTypeOperationInstance.OutputMessage = ptOp.Messages.Output == null ? "" : ptOp.Messages.Output.Message.Name;
                     break;
                 }
             }

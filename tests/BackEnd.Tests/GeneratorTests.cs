@@ -1,5 +1,7 @@
 using System;
+using System.CodeDom.Compiler;
 using System.IO;
+using System.Text.RegularExpressions;
 using GenStrategyManager;
 using Xunit;
 
@@ -29,6 +31,16 @@ namespace BackEnd.Tests
         }
 
         [Fact]
+        public void ServerWsdlReadsElementsOfNamedTopLevelTypes()
+        {
+            string wsdl = Sample.NewFolder() + "Calc.wsdl";
+            File.WriteAllText(wsdl, Regex.Replace(File.ReadAllText(Sample.Wsdl), "<s:element name=\"(\\w+)\">\\s*<s:complexType>(.*?)</s:complexType>\\s*</s:element>",
+                "<s:complexType name=\"$1Type\">$2</s:complexType><s:element name=\"$1\" type=\"tns:$1Type\" />", RegexOptions.Singleline));
+
+            Assert.Contains("int Add(int a, int b)", File.ReadAllText(Generate("ServerWsdl", wsdl, Sample.NewFolder())));
+        }
+
+        [Fact]
         public void ServerDllWrapsEachExportedTypeAndItsConstructorWithParameters()
         {
             string outFolder = Sample.NewFolder();
@@ -41,12 +53,21 @@ namespace BackEnd.Tests
             Assert.Contains("void CreateServiceWrapper(int offset)", code);
             Assert.Contains("int WrappedAdd(int a, int b)", code);
             Assert.Contains("return _Calculator.Add(a, b);", code);
+
+            // The wrapper compiles, and what CreateServiceWrapper made serves the next request
+            CompilerParameters parameters = new CompilerParameters(new[] { "System.dll", "System.Data.dll", "System.Web.dll", "System.Web.Services.dll", Sample.Library });
+            CompilerResults results = CodeDomProvider.CreateProvider("CSharp").CompileAssemblyFromFile(parameters, fullPath);
+            Assert.Empty(results.Errors);
+            Type wrapper = results.CompiledAssembly.GetType("GeneratedServerSideCode.WrappedCalculator");
+            wrapper.GetMethod("CreateServiceWrapper").Invoke(Activator.CreateInstance(wrapper), new object[] { 10 });
+            Assert.Equal(13, wrapper.GetMethod("WrappedAdd", new[] { typeof(int), typeof(int) }).Invoke(Activator.CreateInstance(wrapper), new object[] { 1, 2 }));
         }
 
         [Fact]
         public void ClientWsdlWritesAProxyThroughWsdlExe()
         {
-            string outFolder = Sample.NewFolder();
+            string outFolder = Sample.NewFolder() + "with space" + Path.DirectorySeparatorChar;
+            Directory.CreateDirectory(outFolder);
             File.Copy(Path.Combine(Sample.Root, "stubs", "WSDL.exe"), outFolder + "WSDL.exe");
 
             string fullPath = Generate("ClientWsdl", Sample.Wsdl, outFolder);
@@ -55,6 +76,9 @@ namespace BackEnd.Tests
             string code = File.ReadAllText(fullPath);
             Assert.Contains("class Calc : System.Web.Services.Protocols.SoapHttpClientProtocol", code);
             Assert.Contains("int Add(int a, int b)", code);
+
+            // WSDL.exe fails on a WSDL file that is not there
+            Assert.Equal(string.Empty, Generate("ClientWsdl", outFolder + "Missing.wsdl", outFolder));
         }
 
         [Fact]

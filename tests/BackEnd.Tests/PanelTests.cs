@@ -1,3 +1,4 @@
+using System.IO;
 using ModelData;
 using UCManager;
 using Xunit;
@@ -58,6 +59,22 @@ namespace BackEnd.Tests
 
             Assert.Equal("AddHttpGetIn", PortTypeOperation.PortTypeOperationInstance.InputMessage);
             Assert.Equal("AddHttpGetOut", PortTypeOperation.PortTypeOperationInstance.OutputMessage);
+        }
+
+        [Fact]
+        public void OneWayOperationsHaveNoOutput()
+        {
+            string oneWay = File.ReadAllText(Sample.Wsdl).Replace("<wsdl:output message=\"tns:AddSoapOut\" />", "")
+                .Replace("<wsdl:output><soap:body use=\"literal\" /></wsdl:output>", "");
+            System.Web.Services.Description.ServiceDescription wsdl = System.Web.Services.Description.ServiceDescription.Read(new StringReader(oneWay));
+
+            new UserControlManager("EditUCPortTypeOperationFactory").UCInitDataManager(wsdl, "Add", "CalcSoap");
+            Assert.Equal("AddSoapIn", PortTypeOperation.PortTypeOperationInstance.InputMessage);
+            Assert.Equal("", PortTypeOperation.PortTypeOperationInstance.OutputMessage);
+
+            new UserControlManager("EditUCBindingOperationFactory").UCInitDataManager(wsdl, "Add", "CalcSoap");
+            Assert.EndsWith("Use:Literal", BindingOperation.BindingOperationInstance.Input);
+            Assert.Equal("", BindingOperation.BindingOperationInstance.Output);
         }
 
         [Fact]

@@ -71,6 +71,7 @@ namespace BackEnd.Tests
             string code = File.ReadAllText(output + "SampleLibrary.cs");
             Assert.Contains("class WrappedCalculator : System.Web.Services.Protocols.SoapHttpClientProtocol", code);
             Assert.Contains("int WrappedAdd(int a, int b)", code);
+            Assert.Contains("double WrappedAdd(double a, double b)", code);
             Assert.False(File.Exists(output + "SampleLibrary.asmx.cs"));
             Assert.False(File.Exists(output + "SampleLibrary.asmx"));
             Assert.False(File.Exists(SiteFixture.Web + "bin/SampleLibrary.asmx.cs.dll"));

@@ -14,7 +14,17 @@ namespace SampleLibrary
             this.offset = offset;
         }
 
+        public int Offset
+        {
+            get { return this.offset; }
+        }
+
         public int Add(int a, int b)
+        {
+            return a + b + this.offset;
+        }
+
+        public double Add(double a, double b)
         {
             return a + b + this.offset;
         }
