@@ -140,7 +140,7 @@ namespace ConcreateGenerator
             }
         }
 
-        private bool Run(string exeName, string argsLine, int timeoutScends)
+        private bool Run(string exeName, string argsLine, int timeoutSeconds)
         {
             bool isSuccessful = false;
 
@@ -156,7 +156,7 @@ namespace ConcreateGenerator
                     myProcess.Start();
 
                     // Succeeds only when it exits in time with exit code 0; one still running is stopped
-                    isSuccessful = myProcess.WaitForExit(timeoutScends * 1000) && myProcess.ExitCode == 0;// milliseconds
+                    isSuccessful = myProcess.WaitForExit(timeoutSeconds * 1000) && myProcess.ExitCode == 0;// milliseconds
                     if (!myProcess.HasExited)
                         myProcess.Kill();
 

@@ -2,6 +2,7 @@ namespace ConcreateGenerator
 {
     using System;
     using System.Diagnostics;
+    using System.IO;
     using IGeneratorStrategy;
 
     public class ClientWsdlCodeGenerator : ICodeGenStrategy
@@ -23,9 +24,9 @@ namespace ConcreateGenerator
             {
                 string quotedWsdlPath = "\"" + (this.wsdlPath ?? string.Empty).Replace("\"", string.Empty) + "\"";
 
-                if (this.Run(outPath + "WSDL.exe", "/language:cs /out:\"" + outPath.TrimEnd(System.IO.Path.DirectorySeparatorChar) + "\" " + quotedWsdlPath, 10))
+                if (this.Run(outPath + "WSDL.exe", "/language:cs /out:\"" + outPath.TrimEnd(Path.DirectorySeparatorChar) + "\" " + quotedWsdlPath, 10))
                 {
-                    fullPath = outPath + this.wsdlPath.Substring(this.wsdlPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar)).Replace(".wsdl", ".cs");
+                    fullPath = outPath + this.wsdlPath.Substring(this.wsdlPath.LastIndexOf(Path.DirectorySeparatorChar)).Replace(".wsdl", ".cs");
                 }
                 else
                 {
@@ -38,7 +39,7 @@ namespace ConcreateGenerator
             }
         }
 
-        private bool Run(string exeName, string argsLine, int timeoutScends)
+        private bool Run(string exeName, string argsLine, int timeoutSeconds)
         {
             bool isSuccessful = false;
 
@@ -54,7 +55,7 @@ namespace ConcreateGenerator
                     myProcess.Start();
 
                     // Succeeds only when it exits in time with exit code 0; one still running is stopped
-                    isSuccessful = myProcess.WaitForExit(timeoutScends * 1000) && myProcess.ExitCode == 0;// milliseconds
+                    isSuccessful = myProcess.WaitForExit(timeoutSeconds * 1000) && myProcess.ExitCode == 0;// milliseconds
                     if (!myProcess.HasExited)
                         myProcess.Kill();
 

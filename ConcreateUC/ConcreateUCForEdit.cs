@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using System.Web.UI.WebControls;
 using System.Web.UI;
 using System.Xml;
@@ -94,10 +93,8 @@ namespace ConcreateUC
             ModelData.Definition.DefinitionInstance.PrefixNamespace.Clear();
             // Prefix and PrefixNamespace stay parallel: index i in both belongs to the same
             // declared namespace.
-            XmlQualifiedName[] namespaces = wsdl.Namespaces.ToArray();
-            for (int i = 0; i < namespaces.Length; i++)
+            foreach (XmlQualifiedName namespaceQName in wsdl.Namespaces.ToArray())
             {
-                XmlQualifiedName namespaceQName = namespaces[i];
                 ModelData.Definition.DefinitionInstance.Prefix.Add(namespaceQName.Name);
                 ModelData.Definition.DefinitionInstance.PrefixNamespace.Add(namespaceQName.Namespace);
             }
