@@ -64,7 +64,6 @@ namespace ConcreateGenerator
                 using (StreamWriter outFile = new StreamWriter(fullPath, false))
                 {
                     generator.GenerateCodeFromCompileUnit(ccUnit, outFile, new CodeGeneratorOptions());
-                    outFile.Close();
                 }
             }
             catch (Exception ex)
@@ -193,8 +192,9 @@ namespace ConcreateGenerator
 
                 // An overload after the first gets a MessageName of its own
                 CodeAttributeDeclaration webMethod = new CodeAttributeDeclaration("WebMethod");
-                if (Array.FindIndex(methods, other => other.Name == m.Name) != Array.IndexOf(methods, m))
-                    webMethod.Arguments.Add(new CodeAttributeArgument("MessageName", new CodePrimitiveExpression(cmm.Name + Array.IndexOf(methods, m))));
+                int index = Array.IndexOf(methods, m);
+                if (Array.FindIndex(methods, other => other.Name == m.Name) != index)
+                    webMethod.Arguments.Add(new CodeAttributeArgument("MessageName", new CodePrimitiveExpression(cmm.Name + index)));
                 cmm.CustomAttributes.Add(webMethod);
 
                 CodeExpressionCollection paraNames = new CodeExpressionCollection();

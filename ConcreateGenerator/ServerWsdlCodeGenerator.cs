@@ -50,8 +50,6 @@ namespace ConcreateGenerator
                 {
                     CodeCompileUnit ccUnit = this.genCCUnit();
                     generator.GenerateCodeFromCompileUnit(ccUnit, outFile, new CodeGeneratorOptions());
-
-                    outFile.Close();
                 }
             }
             catch (Exception ex)
